@@ -334,7 +334,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void AddMail(Letter l)
     {
-        if(l.type == LetterType.incoming)
+        if(l.type == LetterType.Incoming)
         {
             _tempMail.incoming.Add(l);
         }

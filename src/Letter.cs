@@ -1,5 +1,8 @@
 using UnityEngine;
 
+public enum LetterType {Incoming, Outcoming};
+public enum LetterFormat {Classic1, Classic2, Classic3, Transcript1, Transcript2, Transcript3 };
+
 /// <summary>
 /// GetTodayLetters copies these fields into a new Letter_go.
 /// </summary>
