@@ -1,7 +1,15 @@
-// The start: does the host's part that Unity would do (filled by the start issue).
+// The start: loads the scene given as the argument (default 0), then plays the commands read from
+// standard input until they end, "quit", or Application.Quit().
+using System;
+
 public static class Program
 {
     public static void Main(string[] args)
     {
+        Host.Start(args.Length > 0 ? int.Parse(args[0]) : 0);
+        string line;
+        while ((line = Console.ReadLine()) != null && Host.Run(line))
+        {
+        }
     }
 }

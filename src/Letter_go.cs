@@ -25,7 +25,7 @@ public class Letter_go : MonoBehaviour
 
     private void Start()
     {
-        _renderer.material.SetFloat("Gradient", 0f);
+        _renderer.materials[1].SetFloat("_Gradient", 0f);
     }
 
     public bool IsCensored()
