@@ -130,6 +130,12 @@ namespace UnityEngine
             get { return !destroyed && !transform.root.gameObject.asset; }
         }
 
+        /// <summary>An active object of the scene by name, else null.</summary>
+        public static GameObject Find(string name)
+        {
+            return Player.Objects().Find(o => o.name == name && o.activeInHierarchy);
+        }
+
         public void SetActive(bool value)
         {
             selfActive = value;
