@@ -43,7 +43,7 @@ public class AudioManager : SerializedMonoBehaviour
     {
         if (instance != null)
         {
-            Destroy(instance);
+            Destroy(instance.gameObject);
             instance = this;
             DontDestroyOnLoad(gameObject);
         }

@@ -213,11 +213,13 @@ public class GameTests
         Assert.Equal("Le moral s'est effondré : les soldats se mutinent.", Get<Text>("GameOverText").text);
         Assert.Equal(1f, Get<Image>("Background").color.a, 2);
         Assert.Equal(0f, NightManager.instance.imageNight.color.a);
+        AudioSource oldAmbiance = AudioManager.instance.myAmbianceSource;
         Play("button menu");
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
         Assert.Null(GameObject.Find("GameOverText"));
         Play("button start");
         Assert.False(GameOverManager.instance.IsGameOver());
+        Assert.True(oldAmbiance == null);
         Assert.Equal(50, Game.moral);
         Assert.NotNull(GameObject.Find("Classic1"));
     }
