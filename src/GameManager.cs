@@ -82,7 +82,7 @@ public class GameManager : MonoBehaviour
     bool _bmoral, _bmilitary, _bfood, _bcommandment;
     /// <summary>
     /// Set after the first assignment of the day and cleared in BeginDay. Later changes that day
-    /// skip the critical check.
+    /// skip the critical check unless they reach zero or less.
     /// </summary>
     bool _bmoralTemp, _bmilitaryTemp, _bfoodTemp, _bcommandmentTemp;
 
@@ -93,8 +93,7 @@ public class GameManager : MonoBehaviour
 
     #region accessors
     /// <summary>
-    /// Capped at 100 with no lower bound. Zero or less reaches game over only if this is the day's
-    /// first assignment.
+    /// Capped at 100 with no lower bound. Zero or less reaches game over on any assignment.
     /// </summary>
     public int moral
     {
@@ -110,7 +109,7 @@ public class GameManager : MonoBehaviour
             }
             barManager.SetMoralBar(_moral);
 
-            if (!_bmoralTemp)
+            if (!_bmoralTemp || _moral <= 0)
             {
                 _bmoralTemp = true;
                 CheckCriticalEvent(_moral, ref _bmoral, ref moral_positive, ref moral_negative, moral_gameover);
@@ -136,7 +135,7 @@ public class GameManager : MonoBehaviour
             }
             barManager.SetFoodBar(_food);
 
-            if (!_bfoodTemp)
+            if (!_bfoodTemp || _food <= 0)
             {
                 _bfoodTemp = true;
                 CheckCriticalEvent(_food, ref _bfood, ref food_positive, ref food_negative, food_gameover);
@@ -162,7 +161,7 @@ public class GameManager : MonoBehaviour
             }
             barManager.SetMilitaryBar(_military);
 
-            if (!_bmilitaryTemp)
+            if (!_bmilitaryTemp || _military <= 0)
             {
                 _bmilitaryTemp = true;
                 CheckCriticalEvent(_military, ref _bmilitary, ref military_positive, ref military_negative, military_gameover);
@@ -190,7 +189,7 @@ public class GameManager : MonoBehaviour
                 _commandment = value;
             }
 
-            if (!_bcommandmentTemp)
+            if (!_bcommandmentTemp || _commandment <= 0)
             {
                 _bcommandmentTemp = true;
                 CheckCriticalEvent(_commandment, ref _bcommandment, ref commandment_positive, ref commandment_negative, commandment_gameover);
@@ -267,13 +266,18 @@ public class GameManager : MonoBehaviour
 
     public void EndDay()
     {
+        // A letter handled after the time ran out must not end the same day again.
+        if (!_dayrunning)
+        {
+            return;
+        }
         _dayrunning = false;
         // Kill(false) leaves the hand where it stopped instead of completing the turn.
         _watchTween.Kill(false);
 
         _currentDay++;
-        // Goes through the setter, so the critical check runs only if food has not already changed
-        // today.
+        // Goes through the setter, so the critical check runs if food has not already changed today
+        // or drops to zero or less.
         food -= dailyFoodComsumption;
 
         // After the last list, no events fire and no night starts.
