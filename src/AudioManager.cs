@@ -87,6 +87,8 @@ public class AudioManager : SerializedMonoBehaviour
         {
             if (s == "WarDay")
             {
+                // A loop already running is stopped first, so only one loop holds the handle.
+                StopWarDay();
                 PlayWarDay();
                 // The handle is kept so StopWarDay can stop the loop.
                 bombExplo = StartCoroutine(Bombing());
