@@ -72,7 +72,7 @@ public static class Scenes
         Light light = Add<Light>("Light");
         light.intensity = 3f;
         light.gameObject.AddComponent<Menu_Light>();
-        AudioSource music = Source("Music", null, "MenuMusic", 1f, true);
+        AudioSource music = Source("Music", null, "MenuMusic", 0.3f, true);
         Make("Watch", music.transform).AddComponent<Menu_WatchBehaviour>();
         AudioSource click = Source("MenuSound", null, "Click", 1f, false);
         click.gameObject.AddComponent<MenuSound_Manager>().clickButton = click;

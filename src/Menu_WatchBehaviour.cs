@@ -24,6 +24,6 @@ public class Menu_WatchBehaviour : MonoBehaviour {
 		yield return new WaitForSeconds(23f);
 
 		transform.DOLocalRotate(new Vector3(0f, 0f, 2.5f), 0.506f).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
-		_as.DOFade(0.3f, 1f);
+		_as.DOFade(volume, 1f);
 	}
 }
