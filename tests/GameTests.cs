@@ -228,6 +228,7 @@ public class GameTests
     public void Job13_AWarDayBombsUntilNight()
     {
         PlayDayZero();
+        AudioManager.instance.NextMorning("WarDay");
         Play("button nextday", "wait 10");
         AudioManager audio = AudioManager.instance;
         Assert.True(audio.warDay.isPlaying);
@@ -298,16 +299,17 @@ public class GameTests
     }
 
     [Fact]
-    public void SettersCapAt100AndCheckOnlyTheDaysFirstChange()
+    public void SettersCapAt100DrawOnlyOnTheDaysFirstChangeAndEndTheGameAtZeroAnyTime()
     {
         Host.Start(1);
         Game.military = 150;
         Assert.Equal(100, Game.military);
         Assert.Equal(1f, Game.barManager.militaryBar.size);
         Game.moral = 60;
-        Game.moral = 0;
+        Game.moral = 10;
+        Game.EndDay();
+        Assert.Equal(10 - 5, Game.moral);
         Assert.False(GameOverManager.instance.IsGameOver());
-        Game.BeginDay();
         Game.moral = 0;
         Assert.True(GameOverManager.instance.IsGameOver());
     }
@@ -338,6 +340,7 @@ public class GameTests
         Game.AddEvent(Event("", 2, 20));
         Game.EndDay();
         Assert.Equal(50, Game.military);
+        Game.BeginDay();
         Game.EndDay();
         Assert.Equal(70, Game.military);
 
@@ -356,6 +359,11 @@ public class GameTests
         Host.Start(1);
         Play("wait 61");
         Assert.True(NightManager.instance.nextDayButton.activeSelf);
+        Assert.Equal(40, Game.food);
+        for (int pile = 0; pile < 3; pile++)
+        {
+            Play(pile < 2 ? "click 160 180" : "click 640 180", "wait 1.1", "click 400 330", "wait 1");
+        }
         Assert.Equal(40, Game.food);
     }
 
