@@ -9,8 +9,8 @@ using UnityEngine;
 [System.Serializable]
 public class Mail
 {
-    [HorizontalGroup(0f, 0, 0, 0)]
+    [HorizontalGroup]
     public List<Letter> incoming = new List<Letter>();
-    [HorizontalGroup(0f, 0, 0, 0)]
+    [HorizontalGroup]
     public List<Letter> outcoming = new List<Letter>();
 }

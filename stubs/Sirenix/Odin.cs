@@ -12,7 +12,7 @@ namespace Sirenix.OdinInspector
     [AttributeUsage(AttributeTargets.Field)]
     public class HorizontalGroupAttribute : Attribute
     {
-        public HorizontalGroupAttribute(float width, int marginLeft, int marginRight, float order)
+        public HorizontalGroupAttribute(float width = 0, int marginLeft = 0, int marginRight = 0, float order = 0)
         {
         }
     }
