@@ -14,20 +14,17 @@ public class BarManager : MonoBehaviour
     public void SetMoralBar(float valueMoral)
     {
         // Scrollbar size runs from 0 to 1. With barScale 100, a value of 75 fills three quarters.
-        float val = valueMoral / barScale;
-        moralBar.size = val;
+        moralBar.size = valueMoral / barScale;
     }
 
     public void SetFoodBar(float valueFood)
     {
-        float val = valueFood / barScale;
-        foodBar.size = val;
+        foodBar.size = valueFood / barScale;
     }
 
     public void SetMilitaryBar(float valueMilitary)
     {
-        float val = valueMilitary / barScale;
-        militaryBar.size = val;
+        militaryBar.size = valueMilitary / barScale;
     }
 
     public void ResourcesCanvas(Text myText)

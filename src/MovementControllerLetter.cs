@@ -50,10 +50,9 @@ public class MovementControllerLetter : MonoBehaviour {
     /// </summary>
     void Start()
     {
-        PostProcessingProfile _PPProfile = ppProfile;
-        DepthOfFieldModel.Settings myDOF = _PPProfile.depthOfField.settings;
+        DepthOfFieldModel.Settings myDOF = ppProfile.depthOfField.settings;
         myDOF.focalLength = 1f;
-        _PPProfile.depthOfField.settings = myDOF;
+        ppProfile.depthOfField.settings = myDOF;
     }
 
     void Update()
@@ -193,8 +192,7 @@ public class MovementControllerLetter : MonoBehaviour {
     /// </summary>
     void PostProcessActive()
     {
-        PostProcessingProfile _PPProfile = ppProfile;
-        DepthOfFieldModel.Settings myDOF = _PPProfile.depthOfField.settings;
+        DepthOfFieldModel.Settings myDOF = ppProfile.depthOfField.settings;
 
         // Any running focus tween is killed so the open and close tweens never fight.
         if(mytween != null)
@@ -203,7 +201,7 @@ public class MovementControllerLetter : MonoBehaviour {
         }
         mytween = DOTween.To(() => myDOF.focalLength, x => myDOF.focalLength = x, 183, 1f).OnUpdate(delegate ()
         {
-            _PPProfile.depthOfField.settings = myDOF;
+            ppProfile.depthOfField.settings = myDOF;
         }).OnComplete(delegate ()
         {
             mytween = null;
@@ -212,8 +210,7 @@ public class MovementControllerLetter : MonoBehaviour {
 
     void PostProcessDesactive()
     {
-        PostProcessingProfile _PPProfile = ppProfile;
-        DepthOfFieldModel.Settings myDOF = _PPProfile.depthOfField.settings;
+        DepthOfFieldModel.Settings myDOF = ppProfile.depthOfField.settings;
 
         if (mytween != null)
         {
@@ -221,7 +218,7 @@ public class MovementControllerLetter : MonoBehaviour {
         }
         mytween = DOTween.To(() => myDOF.focalLength, x => myDOF.focalLength = x, 1, 1f).OnUpdate(delegate ()
         {
-            _PPProfile.depthOfField.settings = myDOF;
+            ppProfile.depthOfField.settings = myDOF;
         }).OnComplete(delegate ()
         {
             mytween = null;
