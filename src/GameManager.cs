@@ -76,8 +76,7 @@ public class GameManager : MonoBehaviour
     private List<WaitingEvent> _eventList = new List<WaitingEvent>();
     private Mail _tempMail = new Mail();
     /// <summary>
-    /// One-shot flags, set the first time a resource drops below lowLimit. The shown code never
-    /// clears them.
+    /// One-shot flags, set the first time a resource drops below lowLimit. Nothing clears them.
     /// </summary>
     bool _bmoral, _bmilitary, _bfood, _bcommandment;
     /// <summary>
