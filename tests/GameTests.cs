@@ -360,9 +360,9 @@ public class GameTests
         Play("wait 61");
         Assert.True(NightManager.instance.nextDayButton.activeSelf);
         Assert.Equal(40, Game.food);
-        for (int pile = 0; pile < 3; pile++)
+        for (int letter = 0; letter < 3; letter++)
         {
-            Play(pile < 2 ? "click 160 180" : "click 640 180", "wait 1.1", "click 400 330", "wait 1");
+            Play(letter < 2 ? "click 160 180" : "click 640 180", "wait 1.1", "click 400 330", "wait 1");
         }
         Assert.Equal(40, Game.food);
     }
